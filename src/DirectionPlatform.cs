@@ -21,8 +21,9 @@ public class DirectionPlatform : MonoBehaviour
 		Vector2 velocity = other.rigidbody2D.velocity;
 		Vector2 ahead = (Vector2)transform.position - (Vector2)other.transform.position;
 		Vector2 before = ahead + velocity * Time.deltaTime;
-		// Turns on the frame the centre reaches the cell, so a block leaving it is not turned again.
-		if(ahead.x * velocity.x + ahead.y * velocity.y <= 0 && before.x * velocity.x + before.y * velocity.y > 0)
+		// Turns on the frame the centre reaches the cell. A block leaving it was on the cell a frame
+		// ago, give or take float error, and is not turned again.
+		if(ahead.x * velocity.x + ahead.y * velocity.y <= 0 && before.x * velocity.x + before.y * velocity.y > 0.01f)
 		{
 			block.isMoving = Array.IndexOf(arrows, GetComponent<BlockType>().getBlockType());
 			other.transform.position = new Vector3(transform.position.x, transform.position.y, other.transform.position.z);
