@@ -37,7 +37,7 @@ public static class Program
 				Touch(numbers, TouchPhase.Began);
 				break;
 			case "move":
-				Vector2 from = pointer, to = Screen(numbers);
+				Vector2 from = pointer, to = ToScreen(numbers);
 				for (int i = 1; i <= 10; i++)
 					Touch(from + (to - from) * (i / 10f), TouchPhase.Moved);
 				break;
@@ -63,15 +63,15 @@ public static class Program
 		}
 	}
 
-	static Vector2 Screen(float[] world)
+	static Vector2 ToScreen(float[] world)
 	{
 		Vector3 camera = Camera.main.transform.position;
-		return new Vector2((world[0] - camera.x) * 64 + UnityEngine.Screen.width / 2, (world[1] - camera.y) * 64 + UnityEngine.Screen.height / 2);
+		return new Vector2((world[0] - camera.x) * 64 + Screen.width / 2, (world[1] - camera.y) * 64 + Screen.height / 2);
 	}
 
 	static void Touch(float[] world, TouchPhase phase)
 	{
-		Touch(Screen(world), phase);
+		Touch(ToScreen(world), phase);
 	}
 
 	/// One frame of the pointer at a screen point: pressed on Began, held while Moved, released on Ended.

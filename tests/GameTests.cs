@@ -9,7 +9,6 @@ public class GameTests : Jobs
 	public void ALevelIsBuiltFromItsData_AndBlocksOnNeighbouringCellsStayApart()
 	{
 		StartLevel(7, 9);
-		Play("wait 0.1");
 		Assert.Equal(4, LevelGenerator.gameSize);
 		Assert.Equal(6, GameObject.FindGameObjectsWithTag("Number").Length);
 		Assert.Equal("three", Sprite("Block4"));
