@@ -148,7 +148,8 @@ public class LevelGenerator : MonoBehaviour
 	{
 		string key = gameType + "x" + LevelManager.level;
 		int score = boards.Count - 1;
-		if(PlayerPrefs.GetInt(key + "Score", 0) == 0 || score < PlayerPrefs.GetInt(key + "Score", 0))
+		int best = PlayerPrefs.GetInt(key + "Score", 0);
+		if(best == 0 || score < best)
 		{
 			PlayerPrefs.SetInt(key + "Score", score);
 			PlayerPrefs.SetInt(key + "Stars", score <= par ? 3 : score <= 2 * par ? 2 : 1);
