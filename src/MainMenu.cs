@@ -180,7 +180,7 @@ public class MainMenu : MonoBehaviour
 				}
 			}
 			//cofanie ekranu po wcisnięciu przycisku Back
-			if(Input.GetKey(KeyCode.Escape)) 
+			if(Input.GetKeyDown(KeyCode.Escape)) 
 			{
 				if(transform.position.x == -1.3f)
 				{
@@ -291,9 +291,9 @@ public class MainMenu : MonoBehaviour
 		// moveSpeed grows by twice the frame time, so a move lasts about half a second; at 60 fps
 		// it rises by about 0.033 per frame and reaches 1 after roughly 30 frames.
 		moveSpeed += (Time.deltaTime*2);
-		transform.position = Vector3.Lerp(new Vector3(fromX, fromY, -10), new Vector3(toX, toY, -10), moveSpeed);
-		// Lerp clamps its factor at 1, so the position lands exactly on the target and these
-		// equality checks end the move.
+		transform.position = moveSpeed >= 1 ? new Vector3(toX, toY, -10) : Vector3.Lerp(new Vector3(fromX, fromY, -10), new Vector3(toX, toY, -10), moveSpeed);
+		// Lerp's float result need not equal the target, so at factor 1 the position is set to the
+		// target itself and these equality checks end the move.
 		if(transform.position.x == toX)
 		{
 			if(transform.position.y == toY)
@@ -311,6 +311,7 @@ public class MainMenu : MonoBehaviour
 		var path = "/data/data/com.example.numbers/files/myfile.xml";
 		var textReader = new StreamReader(path,System.Text.Encoding.Default);
 		var xmlText = textReader.ReadToEnd();
+		textReader.Close();
 		var xmlParser = new XMLParser();
 		var grl = xmlParser.Parse(xmlText);
 		//ustalenie wartości odpowiednich nazw kluczy klucza PlayerPrefs

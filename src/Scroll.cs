@@ -32,7 +32,7 @@ public class Scroll : MonoBehaviour
 					{
 						transform.position = new Vector2(transform.position.x, scrollPosition);
 					}
-					else if(scrollPosition < 9)
+					else if(scrollPosition <= 9)
 					{
 						transform.position = new Vector2(transform.position.x, 9);
 					}

@@ -74,6 +74,8 @@ public class MenuTests : Jobs
 		Assert.True(Position("helpSprite").y > 9);
 		Play("move -37 -9", "up -37 -9");
 		Assert.Equal(9, Position("helpSprite").y);
+		Play("down -37 0", "move -36 0", "up -36 0");
+		Assert.Equal(9, Position("helpSprite").y);
 	}
 
 	[Fact]

@@ -43,7 +43,7 @@ namespace UnityEngine
 			pendingScene = null;
 			quit = false;
 			Social.Active = null;
-			Input.mouseDown = Input.mouseHeld = Input.mouseUp = Input.escape = false;
+			Input.mouseDown = Input.mouseHeld = Input.mouseUp = Input.escape = Input.escapeBefore = false;
 			Input.touchCount = 0;
 		}
 
@@ -78,6 +78,7 @@ namespace UnityEngine
 					((Component)gone).gameObject.components.Remove((Component)gone);
 			}
 			destroyed.Clear();
+			Input.escapeBefore = Input.escape;
 			frame++;
 			if (pendingScene != null)
 			{

@@ -14,7 +14,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static bool mouseDown, mouseHeld, mouseUp, escape;
+		public static bool mouseDown, mouseHeld, mouseUp, escape, escapeBefore;
 		public static Vector3 mousePosition;
 		public static int touchCount;
 		public static Touch touch;
@@ -24,6 +24,7 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return mouseUp; }
 		public static Touch GetTouch(int index) { return touch; }
 		public static bool GetKey(KeyCode key) { return escape; }
+		public static bool GetKeyDown(KeyCode key) { return escape && !escapeBefore; }
 	}
 
 	/// An orthographic camera 20 units tall on a 720 x 1280 screen: 64 pixels a unit.

@@ -36,11 +36,10 @@ namespace UnityEngine
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
 		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 
-		/// t is clamped to [0, 1]; each coordinate is computed in double and rounded once, so t = 1 gives b exactly.
+		/// t is clamped to [0, 1]; a + (b - a) * t in float, so t = 1 need not give b exactly.
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
-			double f = Math.Clamp(t, 0, 1);
-			return new Vector3((float)(a.x + (b.x - (double)a.x) * f), (float)(a.y + (b.y - (double)a.y) * f), (float)(a.z + (b.z - (double)a.z) * f));
+			return a + (b - a) * Math.Clamp(t, 0, 1);
 		}
 	}
 
