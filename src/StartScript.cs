@@ -12,7 +12,7 @@ public class StartScript : MonoBehaviour
 	public AudioClip meowSound;
 	void Start () 
 	{
-		StartCoroutine(turboDecay());
+		StartCoroutine(loadMenuAfterIntro());
 	}
 	//wprowadzenie efektu dźwiekowego przy przejściu z intro do menu głównego
 	void OnTriggerEnter2D(Collider2D other)
@@ -23,7 +23,7 @@ public class StartScript : MonoBehaviour
 		}
 	}
 	//czas trwania intro 3 sekundy
-	IEnumerator turboDecay()
+	IEnumerator loadMenuAfterIntro()
 	{
 		yield return new WaitForSeconds(3);
 		Application.LoadLevel("MainMenu");
