@@ -28,7 +28,7 @@ public class MainMenu : MonoBehaviour
 	public GameObject playButton, scoreButton;
 	public GameObject[] gameTypeButtons;
 	public GameObject helpButton;
-	float moveSpeed;
+	float moveProgress;
 	bool cameraIsMoving;
 	/// <summary>
 	/// Endpoints of the current camera move; they are kept after the move ends so Back handling can
@@ -119,7 +119,7 @@ public class MainMenu : MonoBehaviour
 					moveCamera(-1.3f, -37f, transform.position.y, transform.position.y);
 					// Each visit to help reports the achievement as fully complete, and the
 					// callback result is ignored.
-					Social.ReportProgress("YOUR_ACHIEVEMENT_ID", 100.0, helptheme => {});
+					Social.ReportProgress("YOUR_ACHIEVEMENT_ID", 100.0, success => {});
 				}
 				if (signInButton.collider2D == Physics2D.OverlapPoint(p2))
 				{
@@ -288,10 +288,10 @@ public class MainMenu : MonoBehaviour
 	//metoda obsługująca poruszanie się kamery miedzy ekranami
 	void moveCam()
 	{
-		// moveSpeed grows by twice the frame time, so a move lasts about half a second; at 60 fps
+		// moveProgress grows by twice the frame time, so a move lasts about half a second; at 60 fps
 		// it rises by about 0.033 per frame and reaches 1 after roughly 30 frames.
-		moveSpeed += (Time.deltaTime*2);
-		transform.position = moveSpeed >= 1 ? new Vector3(toX, toY, -10) : Vector3.Lerp(new Vector3(fromX, fromY, -10), new Vector3(toX, toY, -10), moveSpeed);
+		moveProgress += (Time.deltaTime*2);
+		transform.position = moveProgress >= 1 ? new Vector3(toX, toY, -10) : Vector3.Lerp(new Vector3(fromX, fromY, -10), new Vector3(toX, toY, -10), moveProgress);
 		// Lerp's float result need not equal the target, so at factor 1 the position is set to the
 		// target itself and these equality checks end the move.
 		if(transform.position.x == toX)
@@ -299,7 +299,7 @@ public class MainMenu : MonoBehaviour
 			if(transform.position.y == toY)
 			{
 				cameraIsMoving = false;
-				moveSpeed = 0;
+				moveProgress = 0;
 			}
 		}
 	}
@@ -313,18 +313,18 @@ public class MainMenu : MonoBehaviour
 		var xmlText = textReader.ReadToEnd();
 		textReader.Close();
 		var xmlParser = new XMLParser();
-		var grl = xmlParser.Parse(xmlText);
+		var xmlRoot = xmlParser.Parse(xmlText);
 		//ustalenie wartości odpowiednich nazw kluczy klucza PlayerPrefs
 		for(int i = 0; i < 4; i++)
 		{
 			int l = i+7;
-			string progress = grl.GetValue("level" + l +">"+ 0 + ">levelProgress>" + 0 + ">_text");
+			string progress = xmlRoot.GetValue("level" + l +">"+ 0 + ">levelProgress>" + 0 + ">_text");
 			var progressArr = progress.Split(new[] { ','});
 			// Only the first comma-separated entry of levelProgress is kept, as the mode's count
 			// of open levels.
 			PlayerPrefs.SetInt ("Level" + (i+7) + "Progress", Int32.Parse(progressArr[0]));
-			string score = grl.GetValue("level" + l +">"+ 0 + ">levelScore>" + 0 + ">_text");
-			string stars = grl.GetValue("level" + l +">"+ 0 + ">levelStars>" + 0 + ">_text");
+			string score = xmlRoot.GetValue("level" + l +">"+ 0 + ">levelScore>" + 0 + ">_text");
+			string stars = xmlRoot.GetValue("level" + l +">"+ 0 + ">levelStars>" + 0 + ">_text");
 			for(int j = 1; j <= 20; j++)
 			{
 				var scoreArr = score.Split(new[] { ','});
