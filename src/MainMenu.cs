@@ -184,7 +184,7 @@ public class MainMenu : MonoBehaviour
 			{
 				if(transform.position.x == -1.3f)
 				{
-					Application.Quit();;
+					Application.Quit();
 				}
 				//efekt dźwiękowy
 				if (PlayerPrefs.GetInt("soundStatus", 1) == 1 && fromX != toX)
@@ -217,7 +217,7 @@ public class MainMenu : MonoBehaviour
 				levelButtons[count] = (GameObject)Instantiate(Resources.Load("levelButton"));
 				// The grid is four columns at x 52, 55, 58 and 61 and five rows at y 5, 2, -1, -4
 				// and -7, numbered row by row, so label 7 sits at (58, 2).
-				levelButtons[count].transform.position = new Vector2((int)(52 + j*3), (int)(5-i*3));
+				levelButtons[count].transform.position = new Vector2(52 + j*3, 5-i*3);
 				levelButtons[count].GetComponentInChildren<TextMesh>().text = (count+1).ToString();
 				count++;
 			}
@@ -271,7 +271,7 @@ public class MainMenu : MonoBehaviour
 				toY = -2;
 			}
 		}
-		else if(fromX == (29.5f))
+		else if(fromX == 29.5f)
 		{
 			toX = -1.3f;
 		}
@@ -318,13 +318,13 @@ public class MainMenu : MonoBehaviour
 		for(int i = 0; i < 4; i++)
 		{
 			int l = i+7;
-			string progress = xmlRoot.GetValue("level" + l +">"+ 0 + ">levelProgress>" + 0 + ">_text");
+			string progress = xmlRoot.GetValue("level" + l + ">0>levelProgress>0>_text");
 			var progressArr = progress.Split(new[] { ','});
 			// Only the first comma-separated entry of levelProgress is kept, as the mode's count
 			// of open levels.
-			PlayerPrefs.SetInt ("Level" + (i+7) + "Progress", Int32.Parse(progressArr[0]));
-			string score = xmlRoot.GetValue("level" + l +">"+ 0 + ">levelScore>" + 0 + ">_text");
-			string stars = xmlRoot.GetValue("level" + l +">"+ 0 + ">levelStars>" + 0 + ">_text");
+			PlayerPrefs.SetInt ("Level" + l + "Progress", Int32.Parse(progressArr[0]));
+			string score = xmlRoot.GetValue("level" + l + ">0>levelScore>0>_text");
+			string stars = xmlRoot.GetValue("level" + l + ">0>levelStars>0>_text");
 			for(int j = 1; j <= 20; j++)
 			{
 				var scoreArr = score.Split(new[] { ','});
