@@ -41,7 +41,7 @@ public class BlockScript : MonoBehaviour
 		direction [LEFT] = new Vector2 (-speed, 0);
 		isMoving = -1;
 		anim = GetComponent<Animator> ();
-		currentPosition = (Vector2)transform.position;
+		currentPosition = transform.position;
 	}
 
 	void Update ()
@@ -49,8 +49,7 @@ public class BlockScript : MonoBehaviour
 		Vector2 position = transform.position;
 		//start point
 		if (Input.GetMouseButtonDown (0) && isMoving == -1 && levGen.moving == false) {
-			Vector3 v3 = Input.mousePosition;
-			v3 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector3 v3 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			start = new Vector2 (v3.x, v3.y);
 			if (collider2D == Physics2D.OverlapPoint (start) && GetComponent<BlockType> ().checkIfMovable ()) {
 				move = true;   
@@ -61,8 +60,7 @@ public class BlockScript : MonoBehaviour
 
 		if (Input.GetMouseButton (0) && move) {
 			anim.SetBool ("pressed", true);
-			Vector3 v3 = Input.mousePosition;
-			v3 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector3 v3 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			stop = new Vector2 (v3.x, v3.y);
 			float dX = stop.x - start.x;
 			float dY = stop.y - start.y;
@@ -95,8 +93,7 @@ public class BlockScript : MonoBehaviour
 			// 5 matches no direction, so the next drag always redraws its first preview.
 			lastDirection = 5;
 			clearDots ();
-			Vector3 v3 = Input.mousePosition;
-			v3 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+			Vector3 v3 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
 			stop = new Vector2 (v3.x, v3.y);
 			float dX = stop.x - start.x;
@@ -191,8 +188,7 @@ public class BlockScript : MonoBehaviour
                         		GameObject CurBlock = Instantiate(Resources.Load ("NumberBlock")) as GameObject;
                         		CurBlock.GetComponent<BlockType> ().setBlockType (sum);
                         		CurBlock.name = name;
-                        		Vector2 tmp = (Vector2)transform.position;
-                        		CurBlock.transform.position = tmp;
+                        		CurBlock.transform.position = (Vector2)transform.position;
                         		levGen.updateRef (CurBlock);
                 		} else {
 					// The moving block records its move from currentPosition to the cell it merged
@@ -211,8 +207,7 @@ public class BlockScript : MonoBehaviour
 					// Adding 10 marks a finished sum: with target 7, 3+4 gives 17, which BlockType
 					// draws as the locked "done7" block.
 					CurBlock.GetComponent<BlockType> ().setBlockType (sum+10);
-					Vector2 tmp = (Vector2)transform.position;
-					CurBlock.transform.position = tmp;
+					CurBlock.transform.position = (Vector2)transform.position;
 					levGen.updateRef (CurBlock);
 					levGen.checkIfWin (gameObject.name, other.name);
 					if(PlayerPrefs.GetInt("soundStatus",1) == 1)
@@ -264,12 +259,10 @@ public class BlockScript : MonoBehaviour
 				}
 			}
 			for (int i = 1; i < range; i++) {
-				float temp = pos.y;
-				
 				// Dots are only placed inside the board edge in this direction.
-				if (temp + i*2 <= 0 ) {
+				if (pos.y + i*2 <= 0 ) {
 					dots [counter] = Instantiate (Original) as GameObject;
-					v3 = new Vector3 (pos.x, temp + i*2, 0.3f);
+					v3 = new Vector3 (pos.x, pos.y + i*2, 0.3f);
 					dots [counter].transform.position = v3;
 					counter++;
 				}
@@ -285,10 +278,9 @@ public class BlockScript : MonoBehaviour
 				}
 			}
 			for (int i = 1; i < range; i++) {
-				float temp = pos.y;
-				if (temp - i*2 >=  -2*(gameSize - 1)) {
+				if (pos.y - i*2 >=  -2*(gameSize - 1)) {
 					dots [counter] = Instantiate (Original) as GameObject;
-					v3 = new Vector3 (pos.x, temp - i*2, 0.3f);
+					v3 = new Vector3 (pos.x, pos.y - i*2, 0.3f);
 					dots [counter].transform.position = v3;
 					counter++;
 				}
@@ -304,10 +296,9 @@ public class BlockScript : MonoBehaviour
 				}
 			}
 			for (int i = 1; i < range; i++) {
-				float temp = pos.x;
-				if (temp + i*2 <= 2*(gameSize - 1)) {
+				if (pos.x + i*2 <= 2*(gameSize - 1)) {
 					dots [counter] = Instantiate (Original) as GameObject;
-					v3 = new Vector3 (temp + i*2, pos.y, 0.3f);
+					v3 = new Vector3 (pos.x + i*2, pos.y, 0.3f);
 					dots [counter].transform.position = v3;
 					counter++;
 				}
@@ -323,10 +314,9 @@ public class BlockScript : MonoBehaviour
 				}
 			}
 			for (int i = 1; i < range; i++) {
-				float temp = pos.x;
-				if (temp - i*2 >= 0) {
+				if (pos.x - i*2 >= 0) {
 					dots [counter] = Instantiate (Original) as GameObject;
-					v3 = new Vector3 (temp - i*2, pos.y, 0.3f);
+					v3 = new Vector3 (pos.x - i*2, pos.y, 0.3f);
 					dots [counter].transform.position = v3;
 					counter ++;
 				}
