@@ -104,24 +104,24 @@ public class BlockScript : MonoBehaviour
 				if (dX > 1) {
 					Debug.Log ("RIGHT");
 					rigidbody2D.velocity = direction [RIGHT];
-					isMoving = 2;
+					isMoving = RIGHT;
 					levGen.moving = true;
 				} else if (dX < -1) {
 					Debug.Log ("LEFT");
 					rigidbody2D.velocity = direction [LEFT];
-					isMoving = 3;
+					isMoving = LEFT;
 					levGen.moving = true;
 				}
 
 			} else if (dY > 1) {
 				Debug.Log ("TOP");
 				rigidbody2D.velocity = direction [TOP];
-				isMoving = 0;
+				isMoving = TOP;
 				levGen.moving = true;
 			} else if (dY < -1) {
 				Debug.Log ("DOWN");
 				rigidbody2D.velocity = direction [DOWN];
-				isMoving = 1;
+				isMoving = DOWN;
 				levGen.moving = true;
 			}
 			move = false;
